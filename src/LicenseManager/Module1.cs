@@ -397,6 +397,30 @@ internal unsafe partial class Module1
 
     internal static int LmActivateLicenseEx(HWND__* hwndParent, char* pszName, char* pszLang, char* pszEdition, int nVersion, [MarshalAs(UnmanagedType.U1)] bool bRegister, LicenseInfo* pLicenseInfo, ProductData* pluginData, int dataSize, char* selProduct) => LmActivateLicenseCustom(hwndParent, pszName, pszLang, pszEdition, nVersion, bRegister, pLicenseInfo, pluginData, dataSize, selProduct);
 
+    internal static int LmActivateLicenseCustom(HWND__* hwndParent, char* pszName, char* pszLang, char* pszEdition, int nVersion, [MarshalAs(UnmanagedType.U1)] bool bRegister, LicenseInfo* pLicenseInfo, ProductData* pluginData, int dataSize, char* selProduct)
+    {
+        void* pProfile = null;
+        bool bOpened = glmClientProfileOpen(&pProfile);
+        if (bOpened)
+        {
+            glmClientProfileGet(pProfile, pszName, pszEdition, pszLang, selProduct);
+            glmClientProfileFree(pProfile);
+        }
+
+        string strName = new string(pszName);
+        if (bOpened && !getPluginLicenseInfo(strName))
+        {
+            return 0;
+        }
+
+        if (getTaialInfo(strName).bINeedWnd)
+        {
+            LmWarningTipWnd(hwndParent);
+        }
+
+        return 1;
+    }
+
     internal static int LmRentEx() => 0;
 
     internal static int LmCheckRent() => 0;
