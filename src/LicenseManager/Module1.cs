@@ -379,7 +379,7 @@ internal unsafe partial class Module1
     {
         string directoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         TrialInfo trialInfo = new TrialInfo();
-        string filePath = directoryName + "\\skin\\" + strFileName + ".xml";
+        string filePath = Path.Combine(directoryName, "skin", strFileName + ".xml");
         trialInfo.bINeedWnd = int.Parse(getInfoFromXml(filePath, "trialInfo", "isNeedWnd", "1")) != 0;
         trialInfo.strTrialImage = getInfoFromXml(filePath, "trialInfo", "trialImage", "Background_CHN.bmp");
         trialInfo.bDayTrialWnd = int.Parse(getInfoFromXml(filePath, "trialInfo", "dayTrialWnd", "1")) != 0;
@@ -391,7 +391,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool getPluginLicenseInfo(string strFileName)
     {
-        string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\skin\\" + strFileName + ".xml";
+        string path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "skin", strFileName + ".xml");
         return getInfoFromXml(path, "pluginLicenseInfo", "alwaysNeedActiveWnd", "0") != "0";
     }
 
