@@ -343,7 +343,7 @@ internal unsafe partial class Module1
     {
         if (!File.Exists(filePath))
         {
-            string result = "";
+            string result = defaultValue;
             return result;
         }
 
