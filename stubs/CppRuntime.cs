@@ -7,16 +7,16 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    internal static bool ps;
-    internal static bool py;
-    internal static bool pv;
-    internal static bool pq;
-    internal static int pt;
+    internal static bool defaultDomainInitialized;
+    internal static bool nativeStartupInitialized;
+    internal static bool nativeStartedByModule;
+    internal static bool notUserSpecifiedDllMain;
+    internal static int appDomainCount;
 
     // the process-wide exit list: begin, end, size
-    internal static delegate*<void>* rz;
-    internal static delegate*<void>* sd;
-    internal static ulong sa;
+    internal static delegate*<void>* __onexitbegin_m;
+    internal static delegate*<void>* __onexitend_m;
+    internal static ulong __exit_list_size_m;
 
     // no DllMain under way
     internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
@@ -24,10 +24,10 @@ internal unsafe partial class Module1
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool yo() => AppDomain.CurrentDomain.IsDefaultAppDomain();
+    internal static bool IsDefaultDomain() => AppDomain.CurrentDomain.IsDefaultAppDomain();
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool yp() => nativeProgress == Progress.Finished;
+    internal static bool NativeProgressFinished() => nativeProgress == Progress.Finished;
 
     // the string holds exactly the NUL-terminated chars of _Right
     [return: MarshalAs(UnmanagedType.U1)]
@@ -101,19 +101,19 @@ internal unsafe partial class Module1
         self->_Mysize = _Size;
     }
 
-    internal static void zg(LanguageSupport* handle)
+    internal static void InitializeModule(LanguageSupport* handle)
     {
         InitializeDefaultDomain(handle);
         RegisterUnloadEvents(handle);
         moduleInitialized = 1;
     }
 
-    internal static void ys()
+    internal static void InitializeProcessExitList()
     {
         _initatexit_m();
     }
 
-    internal static void zj()
+    internal static void ExitLastDomain()
     {
         DomainExitCallback(null);
     }
@@ -125,7 +125,7 @@ internal unsafe partial class Module1
 
     internal static void _exit_callback()
     {
-        RunExitList(ref rz, ref sd);
+        RunExitList(ref __onexitbegin_m, ref __onexitend_m);
     }
 
     // calls an exit list last first, then frees it
@@ -146,14 +146,14 @@ internal unsafe partial class Module1
         _End = null;
     }
 
-    internal static void zw(object value)
+    internal static void StoreTlsObject(object value)
     {
         fiberLocalHandle = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(value));
     }
 
-    internal static object zx() => fiberLocalHandle == null ? null : GCHandle.FromIntPtr((IntPtr)fiberLocalHandle).Target;
+    internal static object GetTlsObject() => fiberLocalHandle == null ? null : GCHandle.FromIntPtr((IntPtr)fiberLocalHandle).Target;
 
-    internal static void zy()
+    internal static void FreeTlsObject()
     {
         if (fiberLocalHandle != null)
         {

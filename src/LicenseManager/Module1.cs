@@ -661,11 +661,11 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool NotUserSpecifiedDllMain() 
     {
-        return yo() && !ps || yp() && !py && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
+        return IsDefaultDomain() && !defaultDomainInitialized || NativeProgressFinished() && !nativeStartupInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool NotUserSpecifiedDllMainFlag() => pq;
+    internal static bool NotUserSpecifiedDllMainFlag() => notUserSpecifiedDllMain;
 
     internal static void ResetModuleInitialized()
     {
@@ -706,7 +706,7 @@ internal unsafe partial class Module1
     internal static unsafe void InitializeDefaultDomain(LanguageSupport* handle)
     {
         SetErrorMessage((es*)handle, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        ys();
+        InitializeProcessExitList();
     }
 
     [DebuggerStepThrough]
@@ -727,14 +727,14 @@ internal unsafe partial class Module1
     internal static unsafe int DomainExitCallback(void* cookie)
     {
         _exit_callback();
-        ps = false;
-        if (pv)
+        defaultDomainInitialized = false;
+        if (nativeStartedByModule)
         {
             _cexit();
             __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-            pv = false;
+            nativeStartedByModule = false;
         }
-        py = false;
+        nativeStartupInitialized = false;
         return 0;
     }
 
@@ -745,11 +745,11 @@ internal unsafe partial class Module1
     {
         if (moduleInitialized != 0 && Interlocked.Exchange(ref exitHandlerCalled, 1) == 0)
         {
-            var isLast = Interlocked.Decrement(ref pt) == 0;
+            var isLast = Interlocked.Decrement(ref appDomainCount) == 0;
             RunExitCallbacks();
             if (isLast)
             {
-                zj();
+                ExitLastDomain();
             }
         }
     }
@@ -761,11 +761,11 @@ internal unsafe partial class Module1
     {
         try
         {
-            bool isLast = Interlocked.Decrement(ref pt) == 0;
+            bool isLast = Interlocked.Decrement(ref appDomainCount) == 0;
             RunExitCallbacks();
             if (isLast)
             {
-                zj();
+                ExitLastDomain();
             }
         }
         catch (Exception nestedException)
@@ -803,10 +803,10 @@ internal unsafe partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref pt);
+                Interlocked.Increment(ref appDomainCount);
                 _managedhandleinitialized = true;
             }
-            zg(handle);
+            InitializeModule(handle);
         }
         catch (Exception innerException)
         {
@@ -878,7 +878,7 @@ internal unsafe partial class Module1
     internal static unsafe void SetFiberLocal(object value)
     {
         fiberLocalHandle = null;
-        zw(value);
+        StoreTlsObject(value);
     }
 
     [SecurityCritical]
@@ -886,7 +886,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool TlsInitialized()
     {
-        return zx() != null;
+        return GetTlsObject() != null;
     }
 
     [SecurityCritical]
@@ -908,7 +908,7 @@ internal unsafe partial class Module1
         tlsRefCount = tlsRefCount - 1;
         if (tlsRefCount == 0)
         {
-            zy();
+            FreeTlsObject();
         }
     }
 
@@ -916,14 +916,14 @@ internal unsafe partial class Module1
     [SecurityCritical]
     internal static void EnterTlsLock()
     {
-        Monitor.Enter(zx());
+        Monitor.Enter(GetTlsObject());
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ExitTlsLock()
     {
-        Monitor.Exit(zx());
+        Monitor.Exit(GetTlsObject());
     }
 
     [SecurityCritical]
@@ -979,9 +979,9 @@ internal unsafe partial class Module1
         if (AcquireTls() == expected)
         {
             nint _Ptr = Marshal.AllocHGlobal(256);
-            rz = (delegate*<void>*)EncodePointer((void*)_Ptr);
-            sd = rz;
-            sa = 32UL;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer((void*)_Ptr);
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32UL;
             result = 1;
         }
         return result;
