@@ -31,7 +31,7 @@ internal unsafe partial class Module1
 
     // the string holds exactly the NUL-terminated chars of _Right
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool xu(std.bv* _Left, char* _Right)
+    internal static bool StringEquals(std.bv* _Left, char* _Right)
     {
         ulong _Right_size = 0UL;
         while (_Right[_Right_size] != '\0')
@@ -42,7 +42,7 @@ internal unsafe partial class Module1
         return ViewsEqual(_Ptr, _Left->_Mysize, _Right, _Right_size);
     }
 
-    internal static int yc(char* _First1, char* _First2, ulong _Count)
+    internal static int CompareChars(char* _First1, char* _First2, ulong _Count)
     {
         for (ulong i = 0UL; i < _Count; i++)
         {
@@ -54,16 +54,16 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static void tu()
+    internal static void ThrowCountTooLarge()
     {
         throw new OverflowException("The count is too large.");
     }
 
     // a large block: 4096 bytes or more
-    internal static void* yg(ulong _Bytes) => (void*)Marshal.AllocHGlobal((IntPtr)(long)_Bytes);
+    internal static void* AllocateLarge(ulong _Bytes) => (void*)Marshal.AllocHGlobal((IntPtr)(long)_Bytes);
 
     // frees the heap buffer, as AllocateChars took it, and leaves the string empty
-    internal static void vl(std.bv* self)
+    internal static void FreeString(std.bv* self)
     {
         if (self->_Myres > 7UL)
         {
@@ -82,7 +82,7 @@ internal unsafe partial class Module1
         self->_Bx._Buf[0] = '\0';
     }
 
-    internal static void vp(std.bv* self, std.bv* _Right)
+    internal static void CopyString(std.bv* self, std.bv* _Right)
     {
         ulong _Size = _Right->_Mysize;
         char* _Src = _Right->_Myres > 7UL ? _Right->_Bx._Ptr : _Right->_Bx._Buf;

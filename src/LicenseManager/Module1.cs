@@ -455,8 +455,8 @@ internal unsafe partial class Module1
     {
         if (self != _Right) 
         {
-            vl(self);
-            vp(self, _Right);
+            FreeString(self);
+            CopyString(self, _Right);
         }
         return self;
     }
@@ -508,7 +508,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool NotEqual(std.bv* _Left, char* _Right) => xu(_Left, _Right) ^ true;
+    internal static bool NotEqual(std.bv* _Left, char* _Right) => StringEquals(_Left, _Right) ^ true;
 
     internal static std.bv* ForwardString(std.bv* _Val) => _Val;
 
@@ -549,7 +549,7 @@ internal unsafe partial class Module1
     internal static std.bv* ForwardStringRef(std.bv* s) => s;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool AreEqual(std.bv* _Left, char* _Right) => xu(_Left, _Right);
+    internal static bool AreEqual(std.bv* _Left, char* _Right) => StringEquals(_Left, _Right);
 
     internal static std.cj* ForwardAllocatorRef(std.cj* _Arg) => _Arg;
 
@@ -582,27 +582,27 @@ internal unsafe partial class Module1
     internal static char** ForwardPointerRef(char** _Arg) => _Arg;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ViewsEqual(char* _Left, ulong _Left_size, char* _Right, ulong _Right_size) => _Left_size == _Right_size && yc(_Left, _Right, _Left_size) == 0;
+    internal static bool ViewsEqual(char* _Left, ulong _Left_size, char* _Right, ulong _Right_size) => _Left_size == _Right_size && CompareChars(_Left, _Right, _Left_size) == 0;
 
     internal static char* AllocateChars(std.cj* _Al, ulong _Count) 
     {
         if (_Count > 9223372036854775807UL) 
         {
-            tu();
+            ThrowCountTooLarge();
         }
         ulong _Bytes = _Count * 2UL;
-        return (char*)(_Bytes >= 4096UL ? yg(_Bytes) : _Bytes != 0UL ? @new(_Bytes) : null);
+        return (char*)(_Bytes >= 4096UL ? AllocateLarge(_Bytes) : _Bytes != 0UL ? @new(_Bytes) : null);
     }
 
     internal static std.cj* ForwardAllocatorArg(std.cj* _Arg) => _Arg;
 
-    internal static void* AllocateAligned(ulong _Bytes) => _Bytes >= 4096UL ? yg(_Bytes) : _Bytes != 0UL ? @new(_Bytes) : null;
+    internal static void* AllocateAligned(ulong _Bytes) => _Bytes >= 4096UL ? AllocateLarge(_Bytes) : _Bytes != 0UL ? @new(_Bytes) : null;
 
     internal static ulong ByteCountFor(ulong _Count) 
     {
         if (_Count > 9223372036854775807UL) 
         {
-            tu();
+            ThrowCountTooLarge();
         }
         return _Count * 2UL;
     }
