@@ -31,7 +31,7 @@ internal unsafe partial class Module1
 
     // the string holds exactly the NUL-terminated chars of _Right
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool StringEquals(std.bv* _Left, char* _Right)
+    internal static bool StringEquals(std.wstring* _Left, char* _Right)
     {
         ulong _Right_size = 0UL;
         while (_Right[_Right_size] != '\0')
@@ -63,7 +63,7 @@ internal unsafe partial class Module1
     internal static void* AllocateLarge(ulong _Bytes) => (void*)Marshal.AllocHGlobal((IntPtr)(long)_Bytes);
 
     // frees the heap buffer, as AllocateChars took it, and leaves the string empty
-    internal static void FreeString(std.bv* self)
+    internal static void FreeString(std.wstring* self)
     {
         if (self->_Myres > 7UL)
         {
@@ -82,7 +82,7 @@ internal unsafe partial class Module1
         self->_Bx._Buf[0] = '\0';
     }
 
-    internal static void CopyString(std.bv* self, std.bv* _Right)
+    internal static void CopyString(std.wstring* self, std.wstring* _Right)
     {
         ulong _Size = _Right->_Mysize;
         char* _Src = _Right->_Myres > 7UL ? _Right->_Bx._Ptr : _Right->_Bx._Buf;
@@ -93,7 +93,7 @@ internal unsafe partial class Module1
         else
         {
             ulong _Capacity = _Size;
-            char* _Ptr = AllocateForCapacityPlusOne((std.cj*)self, &_Capacity);
+            char* _Ptr = AllocateForCapacityPlusOne((std.allocator*)self, &_Capacity);
             CopyChars(_Ptr, _Src, _Size + 1UL);
             self->_Bx._Ptr = _Ptr;
             self->_Myres = _Capacity;
@@ -188,14 +188,14 @@ internal enum __scrt_native_startup_state
 }
 
 // holds the GCHandle of the module's error message
-internal unsafe struct es
+internal unsafe struct ErrorMessageHandle
 {
     internal void* _handle;
 }
 
 internal struct LanguageSupport
 {
-    internal es _handle;
+    internal ErrorMessageHandle _handle;
 }
 
 internal class ThisModule
@@ -238,14 +238,14 @@ internal class ModuleLoadExceptionHandlerException : ModuleLoadException
 namespace std
 {
     // std::wstring: its chars inline while they fit in 8, else on the heap
-    internal struct bv
+    internal struct wstring
     {
-        internal ch._Bxty _Bx;
+        internal _Wrap_alloc._Bxty _Bx;
         internal ulong _Mysize;
         internal ulong _Myres;
     }
 
-    internal struct ch
+    internal struct _Wrap_alloc
     {
         [StructLayout(LayoutKind.Explicit)]
         internal unsafe struct _Bxty
@@ -257,15 +257,15 @@ namespace std
         }
     }
 
-    internal struct cd
+    internal struct _String_val
     {
     }
 
-    internal struct cj
+    internal struct allocator
     {
     }
 
-    internal struct cl
+    internal struct _Proxy_allocator
     {
     }
 
@@ -292,7 +292,7 @@ namespace std
 
 namespace msclr.interop.details
 {
-    internal unsafe struct bw
+    internal unsafe struct char_buffer
     {
         internal sbyte* _ptr;
     }

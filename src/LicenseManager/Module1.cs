@@ -431,27 +431,27 @@ internal unsafe partial class Module1
 
     internal static int LmWarningTipWnd(HWND__* hwndParent) => PublicApi.ShowExpiredTips(new IntPtr(hwndParent));
 
-    internal static sbyte* DetachBuffer(msclr.interop.details.bw* self)
+    internal static sbyte* DetachBuffer(msclr.interop.details.char_buffer* self)
     {
         sbyte* result = *(sbyte**)self;
         *(long*)self = 0L;
         return result;
     }
 
-    internal static sbyte* GetBuffer(msclr.interop.details.bw* self) => *(sbyte**)self;
+    internal static sbyte* GetBuffer(msclr.interop.details.char_buffer* self) => *(sbyte**)self;
 
-    internal static void FreeBuffer(msclr.interop.details.bw* self)
+    internal static void FreeBuffer(msclr.interop.details.char_buffer* self)
     {
         FreeArray(*(void**)self);
     }
 
-    internal static msclr.interop.details.bw* InitBuffer(msclr.interop.details.bw* self, ulong _size)
+    internal static msclr.interop.details.char_buffer* InitBuffer(msclr.interop.details.char_buffer* self, ulong _size)
     {
         *(void**)self = AllocateArray(_size);
         return self;
     }
 
-    internal static std.bv* AssignString(std.bv* self, std.bv* _Right) 
+    internal static std.wstring* AssignString(std.wstring* self, std.wstring* _Right) 
     {
         if (self != _Right) 
         {
@@ -461,36 +461,36 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static void DestroyStringVal(std.cd* self)
+    internal static void DestroyStringVal(std._String_val* self)
     {
     }
 
-    internal static void DestroyWrapAlloc(std.ch* self)
+    internal static void DestroyWrapAlloc(std._Wrap_alloc* self)
     {
     }
 
-    internal static std.cj* GetStringAllocator(std.bv* self) => (std.cj*)self;
+    internal static std.allocator* GetStringAllocator(std.wstring* self) => (std.allocator*)self;
 
-    internal static std.cj* GetStringAllocatorConst(std.bv* self) => (std.cj*)self;
+    internal static std.allocator* GetStringAllocatorConst(std.wstring* self) => (std.allocator*)self;
 
-    internal static void ClearBuffer(std.ch._Bxty* self)
+    internal static void ClearBuffer(std._Wrap_alloc._Bxty* self)
     {
     }
 
-    internal static std.cj* AssignAllocator(std.cj* self, std.cj* _Al) => self;
+    internal static std.allocator* AssignAllocator(std.allocator* self, std.allocator* _Al) => self;
 
     [SpecialName]
-    internal static std.cj* AssignWrappedAllocator(std.cj* self, std.cj* A_0) => self;
+    internal static std.allocator* AssignWrappedAllocator(std.allocator* self, std.allocator* A_0) => self;
 
-    internal static std.cj* GetValAllocator(std.cd* self) => (std.cj*)self;
+    internal static std.allocator* GetValAllocator(std._String_val* self) => (std.allocator*)self;
 
-    internal static std.cj* GetValAllocatorConst(std.cd* self) => (std.cj*)self;
+    internal static std.allocator* GetValAllocatorConst(std._String_val* self) => (std.allocator*)self;
 
-    internal static void SwapStrings(std.bv* self, std.bv* _Right)
+    internal static void SwapStrings(std.wstring* self, std.wstring* _Right)
     {
     }
 
-    internal static void ConstructWrapAlloc(std.ch* self)
+    internal static void ConstructWrapAlloc(std._Wrap_alloc* self)
     {
     }
 
@@ -508,15 +508,15 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool NotEqual(std.bv* _Left, char* _Right) => StringEquals(_Left, _Right) ^ true;
+    internal static bool NotEqual(std.wstring* _Left, char* _Right) => StringEquals(_Left, _Right) ^ true;
 
-    internal static std.bv* ForwardString(std.bv* _Val) => _Val;
+    internal static std.wstring* ForwardString(std.wstring* _Val) => _Val;
 
-    internal static void SwapAllocators(std.cj* _Left, std.cj* _Right)
+    internal static void SwapAllocators(std.allocator* _Left, std.allocator* _Right)
     {
     }
 
-    internal static std.cj* ForwardAllocator(std.cj* _Arg) => _Arg;
+    internal static std.allocator* ForwardAllocator(std.allocator* _Arg) => _Arg;
 
     internal static ulong CheckLength(ulong _Len) => _Len;
 
@@ -531,29 +531,29 @@ internal unsafe partial class Module1
 
     internal static char* Unfancy(char* _Ptr) => _Ptr;
 
-    internal static std.ch* ForwardWrapAlloc(std.ch* _Val) => _Val;
+    internal static std._Wrap_alloc* ForwardWrapAlloc(std._Wrap_alloc* _Val) => _Val;
 
-    internal static std.ch* PassWrapAlloc(std.ch* _Val) => _Val;
+    internal static std._Wrap_alloc* PassWrapAlloc(std._Wrap_alloc* _Val) => _Val;
 
     [SpecialName]
-    internal static std.cl* AssignProxyAllocator(std.cl* self, std.cl* A_0) => self;
+    internal static std._Proxy_allocator* AssignProxyAllocator(std._Proxy_allocator* self, std._Proxy_allocator* A_0) => self;
 
-    internal static ulong StringMaxSize(std.bv* self) => 9223372036854775806UL;
+    internal static ulong StringMaxSize(std.wstring* self) => 9223372036854775806UL;
 
-    internal static std.cj* MoveAllocator(std.cj* s) => s;
+    internal static std.allocator* MoveAllocator(std.allocator* s) => s;
 
-    internal static ulong AllocatorMaxSize(std.cj* A_0) => 9223372036854775807UL;
+    internal static ulong AllocatorMaxSize(std.allocator* A_0) => 9223372036854775807UL;
 
     internal static char* DerefPointer(char** _It) => *_It;
 
-    internal static std.bv* ForwardStringRef(std.bv* s) => s;
+    internal static std.wstring* ForwardStringRef(std.wstring* s) => s;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool AreEqual(std.bv* _Left, char* _Right) => StringEquals(_Left, _Right);
+    internal static bool AreEqual(std.wstring* _Left, char* _Right) => StringEquals(_Left, _Right);
 
-    internal static std.cj* ForwardAllocatorRef(std.cj* _Arg) => _Arg;
+    internal static std.allocator* ForwardAllocatorRef(std.allocator* _Arg) => _Arg;
 
-    internal static char* AllocateForCapacityPlusOne(std.cj* _Al, ulong* _Capacity) 
+    internal static char* AllocateForCapacityPlusOne(std.allocator* _Al, ulong* _Capacity) 
     {
         *(long*)_Capacity = *(long*)_Capacity + 1;
         ulong _Newcapacity = (ulong)*(long*)_Capacity;
@@ -577,14 +577,14 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static char* AllocateCount(std.cj* _Al, ulong* _Count) => AllocateChars(_Al, (ulong)*(long*)_Count);
+    internal static char* AllocateCount(std.allocator* _Al, ulong* _Count) => AllocateChars(_Al, (ulong)*(long*)_Count);
 
     internal static char** ForwardPointerRef(char** _Arg) => _Arg;
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool ViewsEqual(char* _Left, ulong _Left_size, char* _Right, ulong _Right_size) => _Left_size == _Right_size && CompareChars(_Left, _Right, _Left_size) == 0;
 
-    internal static char* AllocateChars(std.cj* _Al, ulong _Count) 
+    internal static char* AllocateChars(std.allocator* _Al, ulong _Count) 
     {
         if (_Count > 9223372036854775807UL) 
         {
@@ -594,7 +594,7 @@ internal unsafe partial class Module1
         return (char*)(_Bytes >= 4096UL ? AllocateLarge(_Bytes) : _Bytes != 0UL ? @new(_Bytes) : null);
     }
 
-    internal static std.cj* ForwardAllocatorArg(std.cj* _Arg) => _Arg;
+    internal static std.allocator* ForwardAllocatorArg(std.allocator* _Arg) => _Arg;
 
     internal static void* AllocateAligned(ulong _Bytes) => _Bytes >= 4096UL ? AllocateLarge(_Bytes) : _Bytes != 0UL ? @new(_Bytes) : null;
 
@@ -705,7 +705,7 @@ internal unsafe partial class Module1
     [SecuritySafeCritical]
     internal static unsafe void InitializeDefaultDomain(LanguageSupport* handle)
     {
-        SetErrorMessage((es*)handle, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetErrorMessage((ErrorMessageHandle*)handle, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeProcessExitList();
     }
 
@@ -713,7 +713,7 @@ internal unsafe partial class Module1
     [SecurityCritical]
     internal static unsafe void RegisterUnloadEvents(LanguageSupport* handle)
     {
-        SetErrorMessage((es*)handle, "The C++ module failed to load during registration for the unload events.\n");
+        SetErrorMessage((ErrorMessageHandle*)handle, "The C++ module failed to load during registration for the unload events.\n");
         AddUninitializer(new EventHandler(DomainUnload));
     }
 
@@ -777,14 +777,14 @@ internal unsafe partial class Module1
     [SecurityCritical]
     internal static unsafe LanguageSupport* CreateHandle(LanguageSupport* result)
     {
-        AllocateHandle((es*)result);
+        AllocateHandle((ErrorMessageHandle*)result);
         return result;
     }
 
     [SecurityCritical]
     internal static unsafe void DestroyHandle(LanguageSupport* handle)
     {
-        ReleaseHandle((es*)handle);
+        ReleaseHandle((ErrorMessageHandle*)handle);
     }
 
     [SecurityCritical]
@@ -796,7 +796,7 @@ internal unsafe partial class Module1
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            SetErrorMessage((es*)handle, "The C++ module failed to load.\n");
+            SetErrorMessage((ErrorMessageHandle*)handle, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
@@ -814,12 +814,12 @@ internal unsafe partial class Module1
             {
                 Cleanup(handle, innerException);
             }
-            ThrowLoadException(GetErrorMessage((es*)handle), innerException);
+            ThrowLoadException(GetErrorMessage((ErrorMessageHandle*)handle), innerException);
         }
     }
 
     [SecuritySafeCritical]
-    internal static unsafe string GetErrorMessage(es* handle)
+    internal static unsafe string GetErrorMessage(ErrorMessageHandle* handle)
     {
         nint p = new IntPtr(*(long*)handle);
         return (string)((GCHandle)p).Target;
@@ -827,7 +827,7 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe es* SetErrorMessage(es* handle, string errorMessage)
+    internal static unsafe ErrorMessageHandle* SetErrorMessage(ErrorMessageHandle* handle, string errorMessage)
     {
         nint p = new IntPtr(*(long*)handle);
         GCHandle handle2 = (GCHandle)p;
@@ -837,7 +837,7 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void ReleaseHandle(es* handle)
+    internal static unsafe void ReleaseHandle(ErrorMessageHandle* handle)
     {
         nint p = new IntPtr(*(long*)handle);
         GCHandle handle2 = (GCHandle)p;
@@ -847,7 +847,7 @@ internal unsafe partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe es* AllocateHandle(es* result)
+    internal static unsafe ErrorMessageHandle* AllocateHandle(ErrorMessageHandle* result)
     {
         nint p = (nint)GCHandle.Alloc(null);
         *(long*)result = (long)p;
