@@ -542,7 +542,7 @@ internal unsafe partial class Module1
 
     internal static std.allocator* MoveAllocator(std.allocator* s) => s;
 
-    internal static ulong AllocatorMaxSize(std.allocator* A_0) => 9223372036854775807UL;
+    internal static ulong AllocatorMaxSize(std.allocator* A_0) => long.MaxValue;
 
     internal static char* DerefPointer(char** _It) => *_It;
 
@@ -586,7 +586,7 @@ internal unsafe partial class Module1
 
     internal static char* AllocateChars(std.allocator* _Al, ulong _Count) 
     {
-        if (_Count > 9223372036854775807UL) 
+        if (_Count > long.MaxValue) 
         {
             ThrowCountTooLarge();
         }
@@ -600,7 +600,7 @@ internal unsafe partial class Module1
 
     internal static ulong ByteCountFor(ulong _Count) 
     {
-        if (_Count > 9223372036854775807UL) 
+        if (_Count > long.MaxValue) 
         {
             ThrowCountTooLarge();
         }
@@ -653,7 +653,7 @@ internal unsafe partial class Module1
     [SecuritySafeCritical]
     internal static unsafe int UnpinStub(void* cookie)
     {
-        GC.KeepAlive(2147483647);
+        GC.KeepAlive(int.MaxValue);
         return 0;
     }
 
