@@ -496,7 +496,7 @@ internal unsafe partial class Module1
 
     internal static void AssignChar(char* _Left, char* _Right)
     {
-        *(ushort*)_Left = *(ushort*)_Right;
+        *_Left = *_Right;
     }
 
     internal static ulong* MaxOf(ulong* _Left, ulong* _Right) => *_Left >= *_Right ? _Left : _Right;
@@ -508,7 +508,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool NotEqual(std.wstring* _Left, char* _Right) => StringEquals(_Left, _Right) ^ true;
+    internal static bool NotEqual(std.wstring* _Left, char* _Right) => !StringEquals(_Left, _Right);
 
     internal static std.wstring* ForwardString(std.wstring* _Val) => _Val;
 
@@ -526,7 +526,7 @@ internal unsafe partial class Module1
 
     internal static void SetPointer(char** _Obj, char** s) 
     {
-        *(long*)_Obj = *(long*)s;
+        *_Obj = *s;
     }
 
     internal static char* Unfancy(char* _Ptr) => _Ptr;
@@ -564,7 +564,7 @@ internal unsafe partial class Module1
 
     internal static void StorePointer(char** _Obj, char** s) 
     {
-        *(long*)_Obj = *(long*)s;
+        *_Obj = *s;
     }
 
     internal static char** PassPointer(char** _Val) => _Val;
@@ -577,7 +577,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static char* AllocateCount(std.allocator* _Al, ulong* _Count) => AllocateChars(_Al, (ulong)*(long*)_Count);
+    internal static char* AllocateCount(std.allocator* _Al, ulong* _Count) => AllocateChars(_Al, *_Count);
 
     internal static char** ForwardPointerRef(char** _Arg) => _Arg;
 
